@@ -1,4 +1,5 @@
 using MeetRegister.ViewModels;
+using MeetRegister.Types;
 using MeetRegister.ViewModels.Utilities;
 using System.Diagnostics;
 using System.Windows;

@@ -1,6 +1,8 @@
 using System.Data.Common;
 using System.Collections.Generic;
 using MeetRegister.Data;
+using MeetRegister.Data.Entities.Access;
+using MeetRegister.Data.Entities.Sqlite;
 using Dapper;
 using System.Data;
 using System.Linq;
