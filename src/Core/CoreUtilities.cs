@@ -32,7 +32,7 @@ namespace MeetRegister.Core
                 {
                     // Any exception, such as DNS failure, timeout or HTTP error, counts as no
                     // connection.
-                    await client.OpenReadTaskAsync("http://google.com/generate_204");
+                    await client.OpenReadTaskAsync(Properties.Settings.Default.ConnectionCheckUrl);
                     return true;
                 }
             }

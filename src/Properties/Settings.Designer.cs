@@ -21,5 +21,23 @@ namespace MeetRegister.Properties {
                 return ((string)(this["ExportFolderName"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://config.example/permission.php/")]
+        public string RequestEndpoint {
+            get {
+                return ((string)(this["RequestEndpoint"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://google.com/generate_204")]
+        public string ConnectionCheckUrl {
+            get {
+                return ((string)(this["ConnectionCheckUrl"]));
+            }
+        }
     }
 }

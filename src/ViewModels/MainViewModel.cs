@@ -24,8 +24,6 @@ namespace MeetRegister.ViewModels
     /// </summary>
     internal class MainViewModel : ModelBase
     {
-        private const string RequestEndpoint = "https://config.example/permission.php/";
-
         private readonly HttpClient _client;
         private readonly INotificator _notificator;
         private readonly IOService _oService;
@@ -157,7 +155,7 @@ namespace MeetRegister.ViewModels
         {
             _notificator.Notify("Requesting configuration from the server...", Types.NotificationType.Information);
 
-            string endpoint = RequestEndpoint + "?code=" + Code;
+            string endpoint = Properties.Settings.Default.RequestEndpoint + "?code=" + Code;
 
             var syncParameters = await RequestConfiguration(endpoint);
 
