@@ -14,7 +14,7 @@ namespace MeetRegister.Core
 
         /// <summary>
         /// Loops until Connect and Upload both succeed. Success leaves the client connected, which
-        /// ends the loop.
+        /// ends the loop; a failure disconnects it, so the loop tries again.
         /// </summary>
         internal virtual void UploadToServer(byte[] fileToUpload, string filename, FtpClient ftpClient, SyncParameters syncParameters, INotificator notificator, CancellationToken token)
         {
@@ -27,6 +27,7 @@ namespace MeetRegister.Core
                 }
                 catch (Exception)
                 {
+                    ftpClient.Disconnect();
                     notificator.Notify("There was a issue connecting to the server. Retrying in 15 seconds...", Types.NotificationType.Error);
                     // Cancellation during this wait throws OperationCanceledException to the
                     // caller.

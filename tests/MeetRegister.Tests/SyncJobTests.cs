@@ -134,5 +134,25 @@ namespace MeetRegister.Tests
                 Properties.Settings.Default["RequestEndpoint"] = endpoint;
             }
         }
+
+        [Fact]
+        public void UploadIsRetriedUntilTheFtpFolderExists()
+        {
+            string folder = Temp.Folder();
+            File.WriteAllText(Path.Combine(folder, "meet.txt"), "meet");
+
+            var session = new Session("LATE", SynchronizationMode.Folder);
+            session.ViewModel.FolderToUploadPath = folder;
+            Start(session);
+            session.WaitFor("There was a issue connecting to the server.");
+            Assert.Equal(0, session.Count(Temp.Success));
+
+            Directory.CreateDirectory(Path.Combine(_servers.FtpRoot, "late"));
+            session.WaitFor(Temp.Success);
+            foreach (var file in new[] { "timezone.txt", "time.txt", "event.zip" })
+                Assert.True(File.Exists(_servers.FtpFile("late", file)), file + " was not uploaded");
+
+            Stop(session);
+        }
     }
 }
