@@ -51,6 +51,7 @@ namespace MeetRegister.Zip
             // Process the list of files found in the directory.
             // sourceDirName is the path to the folder to iterate
             // enclosingDirName is the folder name in the generated zip that will contain the content of sourceDirName
+            // (null puts that content at the zip's root)
             Stack<string> directories = new Stack<string>();
             directories.Push(sourceDirName);
 
@@ -61,7 +62,7 @@ namespace MeetRegister.Zip
                 foreach (string filePath in Directory.GetFiles(currentDir))
                 {
                     // The entry name (enter + file path) requires to replace '\' with '/' to create a readable zip file
-                    string entryName = Path.Combine(enclosingDirName, filePath.Substring(sourceDirName.Length + 1));
+                    string entryName = Path.Combine(enclosingDirName ?? string.Empty, filePath.Substring(sourceDirName.Length + 1));
                     // Example: source C:\meet, file C:\meet\a\b.txt and enclosing name out give
                     // entry out/a/b.txt. The Substring assumes sourceDirName has no trailing
                     // separator.
