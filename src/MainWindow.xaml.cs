@@ -67,7 +67,7 @@ namespace MeetRegister
         {
             // Opens the link through the shell in the default browser. Handled stops the Hyperlink
             // from navigating itself.
-            Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+            Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
             e.Handled = true;
         }
     }

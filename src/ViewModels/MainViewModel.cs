@@ -228,9 +228,9 @@ namespace MeetRegister.ViewModels
 
                 var syncParameters = await GetSyncParameters();
 
-                // Under a debugger the server's interval is replaced with 10000 so cycles come
+                // Under a debugger the server's interval is replaced with ten seconds so cycles come
                 // quickly.
-                if (Debugger.IsAttached) syncParameters.UploadInterval = 10000;
+                if (Debugger.IsAttached) syncParameters.UploadInterval = 10;
 
                 var ftpClient = new FtpClient(syncParameters.FTPServer, syncParameters.FTPPort, syncParameters.FTPUsername, syncParameters.FTPPassword);
 
@@ -249,12 +249,9 @@ namespace MeetRegister.ViewModels
                     case SynchronizationMode.Database:
 
                         // Detect database engine
-                        string databaseExtension = Path.GetExtension(_databasePath);
-
-                        // Matching is exact and case-sensitive on the extension.
-                        if (databaseExtension == ".db")
+                        if (DetectDatabaseEngine(DatabasePath) == DatabaseEngine.SQLite)
                             _sync = CreateSqliteSync(ftpClient, DatabasePath, syncParameters, _tokenSource.Token, _notificator);
-                        else if (databaseExtension == ".mdb")
+                        else
                             _sync = CreateAccessSync(ftpClient, DatabasePath, folderObserver, syncParameters, _notificator);
                         break;
 
