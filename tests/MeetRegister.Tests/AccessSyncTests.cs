@@ -32,10 +32,7 @@ namespace MeetRegister.Tests
             string db = Path.Combine(Temp.Folder(), "meet.db");
             foreach (var table in SyncTableNamesDataSource.AccessTables)
                 Temp.AddTable(db, table, new[] { ("ID", "INTEGER"), ("Name", "TEXT") }, new { ID = 1, Name = table });
-            string folder = Temp.Folder();
-            Directory.CreateDirectory(Path.Combine(folder, "heats"));
-            File.WriteAllText(Path.Combine(folder, "heats", "100m.txt"), "lane 1");
-            File.WriteAllText(Path.Combine(folder, "meet.txt"), "meet");
+            string folder = Temp.MeetFolder();
             Directory.CreateDirectory(Path.Combine(_servers.FtpRoot, "access"));
 
             var session = new Session("ACCESS", SynchronizationMode.Database);

@@ -37,8 +37,8 @@ namespace MeetRegister.Tests
                 code => code.ToUpperInvariant(), code => Parameters("/" + code))));
 
             int configPort = FreePort();
-            Start($"-m pyftpdlib -i 127.0.0.1 -p {FtpPort} -w -d {FtpRoot} -u {User} -P {Password}", FtpPort);
-            Start($"{Path.Combine(root, "stubs", "config_server.py")} {configPort} {accounts}", configPort);
+            Start($"-m pyftpdlib -i 127.0.0.1 -p {FtpPort} -w -d \"{FtpRoot}\" -u {User} -P {Password}", FtpPort);
+            Start($"\"{Path.Combine(root, "stubs", "config_server.py")}\" {configPort} \"{accounts}\"", configPort);
             Properties.Settings.Default["RequestEndpoint"] = $"http://127.0.0.1:{configPort}/permission.php/";
             Properties.Settings.Default["ConnectionCheckUrl"] = $"http://127.0.0.1:{configPort}/generate_204";
         }
@@ -109,6 +109,16 @@ namespace MeetRegister.Tests
         public const string Success = "Data transfer completed successfully.";
 
         public static string Folder() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "meetregister-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        /// <summary>A folder holding meet.txt and heats/100m.txt.</summary>
+        public static string MeetFolder()
+        {
+            string folder = Folder();
+            Directory.CreateDirectory(Path.Combine(folder, "heats"));
+            File.WriteAllText(Path.Combine(folder, "heats", "100m.txt"), "lane 1");
+            File.WriteAllText(Path.Combine(folder, "meet.txt"), "meet");
+            return folder;
+        }
 
         public static bool WaitFor(Func<bool> condition, int seconds = 90)
         {

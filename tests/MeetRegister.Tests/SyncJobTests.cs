@@ -79,10 +79,7 @@ namespace MeetRegister.Tests
         [Fact]
         public void FolderIsUploadedUnderEventWhenItChanges()
         {
-            string folder = Temp.Folder();
-            Directory.CreateDirectory(Path.Combine(folder, "heats"));
-            File.WriteAllText(Path.Combine(folder, "heats", "100m.txt"), "lane 1");
-            File.WriteAllText(Path.Combine(folder, "meet.txt"), "meet");
+            string folder = Temp.MeetFolder();
             Directory.CreateDirectory(Path.Combine(_servers.FtpRoot, "folder"));
 
             var session = new Session("FOLDER", SynchronizationMode.Folder);
@@ -138,11 +135,8 @@ namespace MeetRegister.Tests
         [Fact]
         public void UploadIsRetriedUntilTheFtpFolderExists()
         {
-            string folder = Temp.Folder();
-            File.WriteAllText(Path.Combine(folder, "meet.txt"), "meet");
-
             var session = new Session("LATE", SynchronizationMode.Folder);
-            session.ViewModel.FolderToUploadPath = folder;
+            session.ViewModel.FolderToUploadPath = Temp.MeetFolder();
             Start(session);
             session.WaitFor("There was a issue connecting to the server.");
             Assert.Equal(0, session.Count(Temp.Success));
