@@ -54,7 +54,7 @@ namespace MeetRegister.Tests
             // until one is seen as a change.
             for (int id = 1; session.Count(Temp.Success) == 0 && id <= 20; id++)
             {
-                Temp.Insert(db, "Splits", new Splits { ID = id, AthleteID = 7, SplitDateTime = new DateTime(2024, 3, 5, 14, 7, 9, 123), SplitDescription = "Finish" });
+                Temp.Insert(db, "Splits", new Splits { ID = id, AthleteID = 7, SplitDateTime = new DateTime(2024, 3, 5, 14, 7, 9, 123), SplitDescription = "Finish, lane 2" });
                 Temp.WaitFor(() => session.Count(Temp.Success) > 0, 5);
             }
             session.WaitFor(Temp.Success);
@@ -63,7 +63,7 @@ namespace MeetRegister.Tests
             Assert.True(File.Exists(_servers.FtpFile("sqlite", "timezone.txt")));
             Assert.True(long.Parse(File.ReadAllText(_servers.FtpFile("sqlite", "time.txt"))) > 0);
             Assert.Equal(SyncTableNamesDataSource.SqliteTables.Select(t => t + ".csv").OrderBy(n => n, StringComparer.Ordinal), Temp.Entries(zip));
-            Assert.Contains(",7,2024/03/05 14:07:09:123,Finish,", Temp.Read(zip, "Splits.csv"));
+            Assert.Contains(",7,2024/03/05 14:07:09:123,\"Finish, lane 2\",", Temp.Read(zip, "Splits.csv"));
 
             File.Delete(zip);
             int uploads = session.Count(Temp.Success);

@@ -36,8 +36,8 @@ namespace MeetRegister.Data.Repositories
 		}
 
 		/// <summary>
-		/// Builds CSV with a header row taken from the column names. Values are not quoted or
-		/// escaped, so a value that holds a comma or a line break shifts or splits its row.
+		/// Builds CSV with a header row taken from the column names. A value that holds a comma, a
+		/// double quote or a line break is quoted, so it stays one field.
 		/// </summary>
 		public string TableToCSV(string tableName)
 		{
@@ -45,8 +45,7 @@ namespace MeetRegister.Data.Repositories
 
 			string query = $"select * from [{tableName?.Replace("]", "]]")}];";
 
-			// The reader is never disposed in this method.
-			IDataReader reader = connection.ExecuteReader(query);
+			using IDataReader reader = connection.ExecuteReader(query);
 
 			StringBuilder csvBuilder = new();
 
@@ -64,7 +63,7 @@ namespace MeetRegister.Data.Repositories
 				{
 					// Convert.ToString turns DBNull into an empty string, so a null shows up as an
 					// empty field, e.g. "1,,A".
-					tempRow[i] = Convert.ToString(reader[i]);
+					tempRow[i] = CsvField.Quote(Convert.ToString(reader[i]));
 				}
 
 				csvBuilder.AppendLine(string.Join(",", tempRow));
@@ -83,7 +82,7 @@ namespace MeetRegister.Data.Repositories
 
 			string query = $"select * from [{tableName?.Replace("]", "]]")}];";
 
-			DbDataReader reader = await connection.ExecuteReaderAsync(query);
+			using DbDataReader reader = await connection.ExecuteReaderAsync(query);
 
 			StringBuilder csvBuilder = new();
 
@@ -99,7 +98,7 @@ namespace MeetRegister.Data.Repositories
 
 				for (int i = 0; i < reader.FieldCount; i++)
 				{
-					tempRow[i] = Convert.ToString(reader[i]);
+					tempRow[i] = CsvField.Quote(Convert.ToString(reader[i]));
 				}
 
 				csvBuilder.AppendLine(string.Join(",", tempRow));

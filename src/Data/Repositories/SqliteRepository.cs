@@ -49,14 +49,14 @@ namespace MeetRegister.Data.Repositories
 
         /// <summary>
         /// Builds CSV with a header row of column names, then one line per row, values joined by
-        /// commas with no quoting.
+        /// commas; a value that holds a comma, a double quote or a line break is quoted.
         /// </summary>
         public string TableToCSV(string tableName)
         {
             SQLiteConnection connection = (SQLiteConnection)_connectionManager.GetConnection();
             string sql = "select * from [" + EscapeIdentifier(tableName) + "];";
 
-            IDataReader reader = connection.ExecuteReader(sql);
+            using IDataReader reader = connection.ExecuteReader(sql);
 
             StringBuilder csvBuilder = new StringBuilder();
 
@@ -83,7 +83,7 @@ namespace MeetRegister.Data.Repositories
                     else
                     {
                         // Other values use Convert.ToString, so a DBNull gives an empty string.
-                        tempRow[i] = Convert.ToString(reader[i]);
+                        tempRow[i] = CsvField.Quote(Convert.ToString(reader[i]));
                     }
                 }
                 csvBuilder.AppendLine(string.Join(",", tempRow));
@@ -95,7 +95,7 @@ namespace MeetRegister.Data.Repositories
         {
             var connection = (SQLiteConnection)await _connectionManager.GetConnectionAsync();
             string query = "select * from [" + EscapeIdentifier(tableName) + "];";
-            var reader = (SQLiteDataReader)await connection.ExecuteReaderAsync(query);
+            using var reader = (SQLiteDataReader)await connection.ExecuteReaderAsync(query);
 
             var csvBuilder = new StringBuilder();
 
@@ -112,7 +112,7 @@ namespace MeetRegister.Data.Repositories
                 {
                     // Unlike the synchronous version, dates here are not given the fixed format
                     // and follow Convert.ToString.
-                    tempRow[i] = Convert.ToString(reader[i]);
+                    tempRow[i] = CsvField.Quote(Convert.ToString(reader[i]));
                 }
                 csvBuilder.AppendLine(string.Join(",", tempRow));
             }

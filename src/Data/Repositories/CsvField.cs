@@ -1,0 +1,17 @@
+namespace MeetRegister.Data.Repositories
+{
+    /// <summary>
+    /// Keeps a CSV value in one field: a value that holds a comma, a double quote or a line break
+    /// is put in double quotes with its own quotes doubled; other values are left as they are.
+    /// </summary>
+    internal static class CsvField
+    {
+        public static string Quote(string value)
+        {
+            if (value == null || value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0)
+                return value;
+
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+    }
+}
