@@ -13,7 +13,8 @@ namespace MeetRegister.Data
     internal class AccessConnectionManager : IConnectionManager
     {
         /// <summary>
-        /// One connection is reused across calls and is only replaced when it is null or Broken.
+        /// One connection is reused across calls and is only replaced when it is null, Closed or
+        /// Broken.
         /// </summary>
         private readonly string _connectionString;
         private OleDbConnection _connection;
@@ -25,21 +26,21 @@ namespace MeetRegister.Data
 
         public DbConnection GetConnection()
         {
-            // A Closed connection is not reopened here and is returned as it is.
+            // A Closed connection, such as one a caller disposed, is replaced by a new open one.
             if (_connection == null ||
+                _connection.State == System.Data.ConnectionState.Closed ||
                 _connection.State == System.Data.ConnectionState.Broken)
             {
                 _connection = new OleDbConnection(_connectionString);
                 _connection.Open();
             }
-            // The same instance is returned every time, so a caller disposing it in a using block
-            // leaves the next caller with a closed connection.
             return _connection;
         }
 
         public async Task<DbConnection> GetConnectionAsync()
         {
             if (_connection == null ||
+                _connection.State == System.Data.ConnectionState.Closed ||
                 _connection.State == System.Data.ConnectionState.Broken)
             {
                 _connection = new OleDbConnection(_connectionString);

@@ -13,7 +13,8 @@ namespace MeetRegister.Data
     internal class SqliteConnectionManager : IConnectionManager
     {
         /// <summary>
-        /// Keeps one SQLite connection per manager and hands out the same instance on each call.
+        /// Keeps one SQLite connection per manager and hands out the same instance on each call,
+        /// until it is closed or broken.
         /// </summary>
         private readonly string _connectionString;
         private SQLiteConnection _connection;
@@ -25,13 +26,16 @@ namespace MeetRegister.Data
 
         public DbConnection GetConnection()
         {
-            // Only a missing or Broken connection is recreated; a Closed one is returned unopened.
+            // A missing, Closed or Broken connection is recreated and opened.
             if (_connection == null || 
+                _connection.State == System.Data.ConnectionState.Closed ||
                 _connection.State == System.Data.ConnectionState.Broken)
             {
                 _connection = new SQLiteConnection(_connectionString);
+                // A disposed SQLite connection throws on State, so disposing it drops it here.
+                _connection.Disposed += (sender, e) => { if (sender == _connection) _connection = null; };
                 // Open can throw, for example when the database file cannot be reached. The new
-                // connection is already stored at that point.
+                // connection is then stored Closed, so the next call tries again.
                 _connection.Open();                                             // this could error
             }
             return _connection;
@@ -40,9 +44,12 @@ namespace MeetRegister.Data
         public async Task<DbConnection> GetConnectionAsync()
         {
             if (_connection == null ||
+                _connection.State == System.Data.ConnectionState.Closed ||
                 _connection.State == System.Data.ConnectionState.Broken)
             {
                 _connection = new SQLiteConnection(_connectionString);
+                // A disposed SQLite connection throws on State, so disposing it drops it here.
+                _connection.Disposed += (sender, e) => { if (sender == _connection) _connection = null; };
                 await _connection.OpenAsync();
             }
             return _connection;
