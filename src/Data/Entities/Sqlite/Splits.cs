@@ -39,9 +39,8 @@ namespace MeetRegister.Data.Entities.Sqlite
         }
         public override int GetHashCode()
         {
-            // Uses the reference-based hash, so two Splits that are Equal can hash differently.
-            // Hash-based collections will not treat them as equal.
-            return base.GetHashCode();
+            // Combines every column that Equals compares, so two Splits that are Equal hash alike.
+            return HashCode.Combine(ID, AthleteID, SplitDateTime, SplitDescription, Distance, BibNumber, RaceID, PreviousSplitDateTime);
         }
     }
 }
