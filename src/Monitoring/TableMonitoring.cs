@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -31,7 +32,8 @@ namespace MeetRegister.Monitoring
             if (_isMonitoring) 
                 return;
             
-            _cancelTokenSource = new CancellationTokenSource();
+            // The loop keeps its own token source, so a later Start cannot hand it a new one.
+            var cancelTokenSource = _cancelTokenSource = new CancellationTokenSource();
             _isMonitoring = true;
             Task.Factory.StartNew(() =>
             {
@@ -39,7 +41,7 @@ namespace MeetRegister.Monitoring
                 // picked up until monitoring is restarted.
                 var tablesToCheck = _monitoredTables.Keys.ToList();
 
-                while (!_cancelTokenSource.IsCancellationRequested)
+                while (!cancelTokenSource.IsCancellationRequested)
                 {
                     Thread.Sleep(TimeSpan.FromSeconds(poolInterval));
                 
@@ -48,7 +50,18 @@ namespace MeetRegister.Monitoring
                     {
                         // The first pass for a table only stores a snapshot and raises nothing.
                         var existingTable = GetTable(tableName);
-                        var dbTable = _repository.Get(tableName);
+                        DataTable dbTable;
+                        try
+                        {
+                            dbTable = _repository.Get(tableName);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A failed poll, such as a database error, skips the table until the
+                            // next pass instead of ending monitoring.
+                            Trace.TraceError("Table monitoring error: {0}", ex.Message);
+                            continue;
+                        }
                         
                         // If there is no snapshot of this table yet,
                         // store one for future comparisons
