@@ -146,9 +146,8 @@ namespace MeetRegister.ViewModels
         private DatabaseEngine DetectDatabaseEngine(string dbFilename)
         {
             string extension = Path.GetExtension(dbFilename);
-            // Only a lowercase .db extension counts as SQLite. Everything else, including .DB, is
-            // treated as Access.
-            return extension == ".db" ? DatabaseEngine.SQLite : DatabaseEngine.Access;
+            // A .db extension in any case counts as SQLite. Everything else is treated as Access.
+            return string.Equals(extension, ".db", StringComparison.OrdinalIgnoreCase) ? DatabaseEngine.SQLite : DatabaseEngine.Access;
         }
 
         private async Task<SyncParameters> GetSyncParameters()

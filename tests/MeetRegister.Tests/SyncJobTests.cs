@@ -74,6 +74,18 @@ namespace MeetRegister.Tests
 
             Stop(session);
             Assert.True(session.ViewModel.StartCommand.CanExecute(null));
+
+            // An upper-case extension is SQLite too.
+            string upper = Path.Combine(Temp.Folder(), "MEET.DB");
+            File.Copy(db, upper);
+            session.ViewModel.DatabasePath = upper;
+            uploads = session.Count(Temp.Success);
+            int waits = session.Count("Waiting for changes.");
+            Start(session);
+            session.WaitFor("Waiting for changes.", waits + 1);
+            session.ViewModel.SetWaitingSignalCommand.Execute(null);
+            session.WaitFor(Temp.Success, uploads + 1);
+            Stop(session);
         }
 
         [Fact]
