@@ -68,8 +68,7 @@ namespace MeetRegister.Core
 
         internal override void Sync(CancellationToken token)
         {
-            // Monitoring runs only while Sync runs. It is stopped after the loop ends or is
-            // cancelled.
+            // Monitoring runs only while Sync runs. It is stopped however the loop ends.
             _tableMonitoring.StartMonitoring(_syncParameters.UploadInterval);
             try
             {
@@ -82,6 +81,9 @@ namespace MeetRegister.Core
                     ZipFileCreator zip = new ZipFileCreator();
                     // wait for observer event
                     _waitingSignal.Wait(token);
+                    // Reset before the tables are read, so a change signalled during this pass
+                    // starts the next one.
+                    _waitingSignal.Reset();
 
                     // convert to csv and add to a zip file
                     foreach (var tbl in _tablesToUpload)
@@ -109,16 +111,17 @@ namespace MeetRegister.Core
                     // final
                     UploadToServer(zipBytes, "csv.zip", _ftpClient, _syncParameters, _notificator, token);
                     _notificator.Notify("Data transfer completed successfully.", NotificationType.Success);
-                    // Reset after the uploads, so the next pass blocks until a new signal.
-                    _waitingSignal.Reset();
                 }
             }
             catch(OperationCanceledException)
             {
                 _notificator.Notify("Synchronizarion cancelled.", NotificationType.Error);
             }
+            finally
+            {
+                _tableMonitoring.StopMonitoring();
+            }
             _notificator.Notify("Synchronization terminated.", NotificationType.Information);
-            _tableMonitoring.StopMonitoring();
         }
 
         private void TableMonitoring_TableModified(string tableName)

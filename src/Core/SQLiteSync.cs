@@ -75,8 +75,7 @@ namespace MeetRegister.Core
 
         internal override void Sync(CancellationToken token)
         {
-            // Monitoring runs only while Sync runs. It is stopped after the loop ends or is
-            // cancelled.
+            // Monitoring runs only while Sync runs. It is stopped however the loop ends.
             _tableMonitoring.StartMonitoring(_syncParameters.UploadInterval);
             try
             {
@@ -87,6 +86,9 @@ namespace MeetRegister.Core
                     // Throws OperationCanceledException when the token is cancelled, which is the
                     // normal way out of this loop.
                     _waitingSignal.Wait(token);
+                    // Reset before the tables are read, so a change signalled during this pass
+                    // starts the next one.
+                    _waitingSignal.Reset();
 
                     // convert to csv and add to a zip file
                     byte[] zipBytes = ConvertTablesToCsv(_tablesToUpload, _repository);
@@ -108,17 +110,17 @@ namespace MeetRegister.Core
                     // The archive goes last, after timezone.txt and time.txt.
                     UploadToServer(zipBytes, "csv.zip", _ftpClient, _syncParameters, _notificator, token);
                     _notificator.Notify("Data transfer completed successfully.", NotificationType.Success);
-                    // Reset after the uploads, so the next pass waits for a new table change or
-                    // SkipWaitingSignal.
-                    _waitingSignal.Reset();
                 }
             }
             catch (OperationCanceledException)
             {
                 _notificator.Notify("Synchronizarion cancelled.", NotificationType.Error);
             }
+            finally
+            {
+                _tableMonitoring.StopMonitoring();
+            }
             _notificator.Notify("Synchronization terminated.", NotificationType.Information);
-            _tableMonitoring.StopMonitoring();
         }
 
         private byte[] ConvertTablesToCsv(IEnumerable<string> tablesToUpload, IRepository repository)

@@ -65,6 +65,10 @@ namespace MeetRegister.Tests
             session.WaitFor(Temp.Success, 2);
             Assert.Contains("late entry", Temp.Read(zip, "Entry.csv"));
 
+            _servers.ChangeDuringARetriedUpload(session, "access", "Entry", name =>
+                Temp.Insert(db, "Entry", new { ID = 100, Name = name }));
+            Assert.Contains("during upload", Temp.Read(zip, "Entry.csv"));
+
             cancellation.Cancel();
             Assert.True(running.Wait(TimeSpan.FromSeconds(90)));
             session.WaitFor("Synchronization terminated.");

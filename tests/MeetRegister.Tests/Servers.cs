@@ -51,6 +51,23 @@ namespace MeetRegister.Tests
 
         public string FtpFile(string folder, string file) => Path.Combine(FtpRoot, folder, file);
 
+        /// <summary>
+        /// Takes the account's FTP folder away, makes a change, then another while the first one's
+        /// upload retries, and gives the folder back; waits until both have been uploaded.
+        /// </summary>
+        internal void ChangeDuringARetriedUpload(Session session, string folder, string table, Action<string> change)
+        {
+            Directory.Delete(Path.Combine(FtpRoot, folder), true);
+            string detected = "Changes detected in table: " + table, retry = "There was a issue connecting to the server.";
+            int changes = session.Count(detected), retries = session.Count(retry), uploads = session.Count(Temp.Success);
+            change("first");
+            session.WaitFor(retry, retries + 1);
+            change("during upload");
+            session.WaitFor(detected, changes + 2);
+            Directory.CreateDirectory(Path.Combine(FtpRoot, folder));
+            session.WaitFor(Temp.Success, uploads + 2);
+        }
+
         private void Start(string arguments, int port)
         {
             _processes.Add(Process.Start(new ProcessStartInfo("/usr/bin/python3", arguments) { RedirectStandardError = true }));

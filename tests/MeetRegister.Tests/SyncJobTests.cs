@@ -72,6 +72,10 @@ namespace MeetRegister.Tests
             session.WaitFor(Temp.Success, uploads + 1);
             Assert.True(File.Exists(zip));
 
+            _servers.ChangeDuringARetriedUpload(session, "sqlite", "Splits", description =>
+                Temp.Insert(db, "Splits", new Splits { ID = 100, AthleteID = 8, SplitDescription = description }));
+            Assert.Contains(",during upload,", Temp.Read(zip, "Splits.csv"));
+
             Stop(session);
             Assert.True(session.ViewModel.StartCommand.CanExecute(null));
 
