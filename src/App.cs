@@ -56,7 +56,7 @@ namespace MeetRegister
         {
             string message = $"Unhandled exception ({source})";
 
-            Trace.TraceError("Message:{0}\nStackTrace:{1}", exception?.Message, exception?.StackTrace);
+            Trace.TraceError("{0}\nMessage:{1}\nStackTrace:{2}", message, exception?.Message, exception?.StackTrace);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace MeetRegister.Core
         private string _folderPath;
         private FileSystemWatcher _watcher;
         private bool _hasChanged;
-        private static object _sync;
+        private object _sync;
 
         /// <summary>
         /// Initializes the folder observer
@@ -40,6 +40,7 @@ namespace MeetRegister.Core
             _watcher.Created += UpdateChangeStatus;
             _watcher.Deleted += UpdateChangeStatus;
             _watcher.Changed += UpdateChangeStatus;
+            _watcher.Renamed += UpdateChangeStatus;
             _watcher.Error += _watcher_Error;
             // Raising is enabled last, so all handlers are attached before the first event can
             // fire.
