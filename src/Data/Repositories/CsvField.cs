@@ -6,9 +6,11 @@ namespace MeetRegister.Data.Repositories
     /// </summary>
     internal static class CsvField
     {
+        private static readonly char[] NeedQuotes = { ',', '"', '\r', '\n' };
+
         public static string Quote(string value)
         {
-            if (value == null || value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0)
+            if (value == null || value.IndexOfAny(NeedQuotes) < 0)
                 return value;
 
             return "\"" + value.Replace("\"", "\"\"") + "\"";
