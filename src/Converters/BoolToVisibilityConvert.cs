@@ -22,11 +22,11 @@ namespace MeetRegister.Converters
             }
             resultVisiblity = boolValue ? Visibility.Visible : Visibility.Collapsed;
             return resultVisiblity;
-        }//END CONVERT
+        }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             return value;
         }
-    }//END CLASS
+    }
 }

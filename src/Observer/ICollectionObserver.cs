@@ -11,4 +11,4 @@ namespace MeetRegister.Observer
 
         void SaveChanges(IList<T> collection);
     }
-}//END INTERFACE
+}

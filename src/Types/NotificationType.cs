@@ -6,5 +6,5 @@ namespace MeetRegister.Types
     internal enum NotificationType
     {
         Information,Warning,Error,Success
-    }//END ENUM
+    }
 }

@@ -45,8 +45,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Divisions;";
                 var divisions = connection.Query<Division>(query).ToList();
                 return divisions;
-            }//END USING
-        }//END GET DIVISIONS
+            }
+        }
 
         /// <summary>
         /// Same Divisions table mapped onto the SQLite entity type, for files whose column layout
@@ -59,8 +59,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Divisions;";
                 var divisions = connection.Query<SQLiteDivisions>(query).ToList();
                 return divisions;
-            }//END USING
-        }//END GET DIVISIONS
+            }
+        }
 
         /// <summary>
         /// Returns every athlete row; the list is empty when the table has no rows.
@@ -72,8 +72,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Athlete;";
                 var athletes = connection.Query<Athlete>(query).ToList();
                 return athletes;
-            }//END USING
-        }//END GET ATTHLETES
+            }
+        }
 
         public List<WindReading> GetWindReadings()
         {
@@ -82,8 +82,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Windreading;";
                 var windReadings = connection.Query<WindReading>(query).ToList();
                 return windReadings;
-            }//END USING
-        }//END GET WIND READINGS
+            }
+        }
 
         public List<SeriesHorizontal> GetSeriesHorizontal()
         {
@@ -92,7 +92,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM SeriesHoriz;";
                 var seriesHorizontal = connection.Query<SeriesHorizontal>(query).ToList();
                 return seriesHorizontal;
-            }//END USING
+            }
         }
 
         public List<SeriesVertical> GetSeriesVertical()
@@ -102,8 +102,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM SeriesVertical;";
                 var seriesVertical = connection.Query<SeriesVertical>(query).ToList();
                 return seriesVertical;
-            }//END USING
-        }//END GET SERIES VERTICAL
+            }
+        }
 
         public List<SeriesVerticalColumns> GetSeriesVerticalColumns()
         {
@@ -112,7 +112,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM SeriesVertColumns;";
                 var seriesVerticalColumns = connection.Query<SeriesVerticalColumns>(query).ToList();
                 return seriesVerticalColumns;
-            }//END USING
+            }
         }
 
         public List<Entry> GetEntries()
@@ -122,8 +122,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Entry;";
                 var entries = connection.Query<Entry>(query).ToList();
                 return entries;
-            }//END USING
-        }//END GET ENTRIES
+            }
+        }
 
         public List<Team> GetTeams()
         {
@@ -132,8 +132,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Team;";
                 var teams = connection.Query<Team>(query).ToList();
                 return teams;
-            }//END USING
-        }//END GET TEAMS
+            }
+        }
 
         public List<Meet>GetMeets()
         {
@@ -142,8 +142,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Meet;";
                 var meets = connection.Query<Meet>(query).ToList();
                 return meets;
-            }//END USING
-        }//END GET MEETS
+            }
+        }
 
         public List<Event> GetEvents()
         {
@@ -152,8 +152,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Event;";
                 var events = connection.Query<Event>(query).ToList();
                 return events;
-            }//END USING
-        }//END GET EVENTS
+            }
+        }
 
         public List<EventMulti> GetEventsMulti()
         {
@@ -162,8 +162,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Eventmulti;";
                 var events = connection.Query<EventMulti>(query).ToList();
                 return events;
-            }//END USING
-        }//END GET EVENTS MULTI
+            }
+        }
 
         public List<EntryMulti> GetEntryMulti()
         {
@@ -172,7 +172,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Entrymulti;";
                 var events = connection.Query<EntryMulti>(query).ToList();
                 return events;
-            }//END USING
+            }
         }
 
         public List<RelayNames> GetRelayNames()
@@ -182,8 +182,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM RelayNames;";
                 var relayNames = connection.Query<RelayNames>(query).ToList();
                 return relayNames;
-            }//END USING
-        }//END GET RELAY NAMES
+            }
+        }
 
         public List<Relay>GetRelays()
         {
@@ -192,8 +192,8 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM Relay;";
                 var relays = connection.Query<Relay>(query).ToList();
                 return relays;
-            }//END USING
-        }//END GET RELAYS
+            }
+        }
 
         /// <summary>
         /// Session is wrapped in brackets, the same quoting used for the later table names.
@@ -205,7 +205,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM [Session];";
                 var sessions = connection.Query<Session>(query).ToList();
                 return sessions;
-            }//END USING
+            }
         }
 
         public List<Sessitem> GetSessitems()
@@ -215,7 +215,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM [Sessitem];";
                 var sessItems = connection.Query<Sessitem>(query).ToList();
                 return sessItems;
-            }//END USING
+            }
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM [Athlete];";
                 var athletes = connection.Query<Athlete2>(query).ToList();
                 return athletes;
-            }//END USING
+            }
         }
 
         public List<DivisionResults>GetDivisionResults()
@@ -238,7 +238,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM [DivisionResults];";
                 var divResults = connection.Query<DivisionResults>(query).ToList();
                 return divResults;
-            }//END USING
+            }
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM [Teams];";
                 var teams  = connection.Query<Teams>(query).ToList();
                 return teams;
-            }//END USING
+            }
         }
 
         public List<Race> GetRaces()
@@ -261,7 +261,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM [Race];";
                 var races = connection.Query<Race>(query).ToList();
                 return races;
-            }//END USING
+            }
         }
 
         public List<Splits>GetSplits()
@@ -271,7 +271,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM [Splits];";
                 var splits = connection.Query<Splits>(query).ToList();
                 return splits;
-            }//END USING
+            }
         }
 
         public List<TeamResults>GetTeamResults()
@@ -281,7 +281,7 @@ namespace MeetRegister.Data.Repositories
                 string query = "SELECT * FROM [TeamResults];";
                 var teamRes = connection.Query<TeamResults>(query).ToList();
                 return teamRes;
-            }//END USING
+            }
         }
     }
 }

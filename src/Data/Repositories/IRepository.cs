@@ -16,4 +16,4 @@ namespace MeetRegister.Data.Repositories
 
         
     }
-}//END INTERFACE
+}

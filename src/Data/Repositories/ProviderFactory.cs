@@ -7,7 +7,7 @@ namespace MeetRegister.Data.Repositories
         internal enum DatabaseEngine
         {
             Access,SQLite
-        }//END ENUM
+        }
 
         /// <summary>
         /// Returns the ADO.NET factory registered under the provider name for the engine; any value
@@ -22,8 +22,8 @@ namespace MeetRegister.Data.Repositories
                 case DatabaseEngine.Access: factory = DbProviderFactories.GetFactory("System.Data.OleDb"); break;
                 case DatabaseEngine.SQLite: factory = DbProviderFactories.GetFactory("System.Data.SQLite"); break;
                     
-            }//END SWITCG
+            }
             return factory;
-        }//END METHOD
+        }
     }
 }

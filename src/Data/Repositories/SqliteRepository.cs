@@ -45,7 +45,7 @@ namespace MeetRegister.Data.Repositories
                 sqliteDataAdapter.Fill(dataTable);
                 return dataTable;
             }
-        } //END GET
+        }
 
         /// <summary>
         /// Builds CSV with a header row of column names, then one line per row, values joined by
@@ -119,4 +119,4 @@ namespace MeetRegister.Data.Repositories
             return csvBuilder.ToString();
         }
     }
-}//END CLASS SqliteRepository
+}
