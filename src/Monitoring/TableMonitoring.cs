@@ -24,10 +24,10 @@ namespace MeetRegister.Monitoring
         }
 
         /// <summary>
-        /// poolInterval is in seconds; the loop sleeps that long before every pass, so the first
+        /// pollInterval is in seconds; the loop sleeps that long before every pass, so the first
         /// check happens one interval after starting.
         /// </summary>
-        internal override void StartMonitoring(int poolInterval = 1)
+        internal override void StartMonitoring(int pollInterval = 1)
         {
             if (_isMonitoring) 
                 return;
@@ -43,7 +43,7 @@ namespace MeetRegister.Monitoring
 
                 while (!cancelTokenSource.IsCancellationRequested)
                 {
-                    Thread.Sleep(TimeSpan.FromSeconds(poolInterval));
+                    Thread.Sleep(TimeSpan.FromSeconds(pollInterval));
                 
                     // Get the tables to check
                     foreach (var tableName in tablesToCheck)

@@ -13,7 +13,7 @@ namespace MeetRegister.Monitoring
         protected readonly Dictionary<string, DataTable> _monitoredTables;
         protected bool _isMonitoring;
 
-        internal abstract void StartMonitoring(int poolInterval);
+        internal abstract void StartMonitoring(int pollInterval);
 
         internal abstract void StopMonitoring();
 
