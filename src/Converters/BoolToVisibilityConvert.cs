@@ -11,17 +11,15 @@ namespace MeetRegister.Converters
             // A missing or unset binding value shows the element rather than hiding it.
             if(value==null || value==DependencyProperty.UnsetValue) return Visibility.Visible;
             bool boolValue = (bool)value;
-            Visibility resultVisiblity;
 
             if(parameter!=null)
             {
                 // The parameter must be the text "True" or "False"; "True" inverts the input, and
                 // other text makes bool.Parse throw.
-                bool isParameterBool = bool.Parse((string)parameter);
-                if (isParameterBool) boolValue = !boolValue;
+                bool invert = bool.Parse((string)parameter);
+                if (invert) boolValue = !boolValue;
             }
-            resultVisiblity = boolValue ? Visibility.Visible : Visibility.Collapsed;
-            return resultVisiblity;
+            return boolValue ? Visibility.Visible : Visibility.Collapsed;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
