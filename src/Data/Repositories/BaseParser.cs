@@ -170,8 +170,8 @@ namespace MeetRegister.Data.Repositories
             using (DbConnection connection = GetConnection())
             {
                 string query = "SELECT * FROM Entrymulti;";
-                var events = connection.Query<EntryMulti>(query).ToList();
-                return events;
+                var entries = connection.Query<EntryMulti>(query).ToList();
+                return entries;
             }
         }
 
