@@ -88,8 +88,8 @@ namespace MeetRegister.Core
                     // convert to csv and add to a zip file
                     foreach (var tbl in _tablesToUpload)
                     {
-                        string CSV = _repository.TableToCSV(tbl);
-                        zip.AddEntryFromString(CSV, tbl + ".csv");
+                        string csv = _repository.TableToCSV(tbl);
+                        zip.AddEntryFromString(csv, tbl + ".csv");
                     }
                     // folder changed
                     if (_folderObserver != null && _folderObserver.HasFolderChanged())
