@@ -36,7 +36,7 @@ namespace MeetRegister.Data
                 _connection.Disposed += (sender, e) => { if (sender == _connection) _connection = null; };
                 // Open can throw, for example when the database file cannot be reached. The new
                 // connection is then stored Closed, so the next call tries again.
-                _connection.Open();                                             // this could error
+                _connection.Open();
             }
             return _connection;
         }
